@@ -1,0 +1,30 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Level_30_Script : MonoBehaviour {
+	public GameObject prefab;
+	public Transform empty;
+	private int i = 1;
+	// Use this for initialization
+	void Start () {
+		StartCoroutine (Instantiation(empty));
+	}
+	
+	void LateUpdate () {
+		if (i <= 5)
+		{
+			Invoke("Instantiation", 5);
+		}
+	}
+
+	/// <summary>
+	/// Waits one second of scaled time, spawns prefab at empty, and counts the spawn in i.
+	/// </summary>
+	IEnumerator Instantiation(Transform empty)
+	{
+		yield return new WaitForSeconds(1);
+		Instantiate(prefab, empty.position, Quaternion.identity);
+		i++;
+	}
+}
