@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine {
 	public class SerializeField : Attribute {}
 	public struct Vector2 { public float x, y; public Vector2 (float x, float y) { this.x = x; this.y = y; } public static Vector2 zero => new Vector2 (); }
-	public struct Vector3 { public float x, y, z; public Vector3 (float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; } }
+	public struct Vector3 { public float x, y; public Vector3 (float x, float y) { this.x = x; this.y = y; } }
 	public struct Quaternion { public static Quaternion identity => new Quaternion (); }
 	public static class Mathf { public static int RoundToInt (float f) => (int)Math.Round (f); }
 	public static class Time { public static float timeScale = 1, deltaTime; }
@@ -91,7 +91,7 @@ namespace UnityEngine {
 		internal void Wake () { if (!awake) { awake = true; Call ("Awake"); } }
 		internal void Begin () { if (!started) { started = true; Call ("Start"); } }
 
-		// Calls the method that takes exactly these arguments, as Unity's messages do; false where there is none.
+		// As Unity's messages: the method that takes these arguments; false where there is none.
 		internal bool Call (string method, params object[] args) {
 			var m = GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, args.Select (a => a.GetType ()).ToArray ());
 			m?.Invoke (this, args);
@@ -142,8 +142,8 @@ namespace UnityEngine.SceneManagement {
 		public static Action<string> build;
 		static int active, next = -1;
 		public static Scene GetActiveScene () => new Scene { name = scenes[active], buildIndex = active };
-		public static void LoadScene (string name) { if (scenes.Contains (name)) next = scenes.IndexOf (name); else Console.WriteLine ("Scene '" + name + "' couldn't be loaded: it is not in the build list"); }
-		public static void LoadScene (int index) { if (index >= 0 && index < scenes.Count) next = index; else Console.WriteLine ("Scene " + index + " couldn't be loaded: it is not in the build list"); }
+		public static void LoadScene (string name) { if (scenes.Contains (name)) next = scenes.IndexOf (name); else Console.WriteLine ("Scene '" + name + "' couldn't be loaded"); }
+		public static void LoadScene (int index) { if (index >= 0 && index < scenes.Count) next = index; else Console.WriteLine ("Scene " + index + " couldn't be loaded"); }
 
 		internal static bool Apply () {
 			if (next < 0) return false;
