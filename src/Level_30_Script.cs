@@ -12,10 +12,16 @@ public class Level_30_Script : MonoBehaviour {
 	}
 	
 	void LateUpdate () {
-		if (i <= 5)
+		if (i <= 5 && !IsInvoking ("Instantiation"))
 		{
 			Invoke("Instantiation", 5);
 		}
+	}
+
+	// Invoke calls only a method without parameters: this one starts the next spawn.
+	void Instantiation () {
+		if (i <= 5)
+			StartCoroutine (Instantiation(empty));
 	}
 
 	/// <summary>

@@ -96,6 +96,13 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void Level30SpawnsFiveAtTheSpawnPointAndNoMore () {
+		Assert.EndsWith ("clones=5", Play ("load Level30", "wait 60").state);
+		Assert.EndsWith ("clones=5", Host.Run ("wait 60"));
+		Assert.All (Engine.objects.Where (o => o.name == "Ball(Clone)"), b => Assert.Equal (new Vector3 (0, 5), b.transform.position));
+	}
+
+	[Fact]
 	public void AdStartRegistersEveryNetworkOnceAndEveryAwakeResetsTime () {
 		adInitialize.initializeOnce = true;
 		AdsManager.BannerAtLeft = false;
